@@ -233,9 +233,9 @@ namespace DCTiles
 
 		private void txtMatrixWidth_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Passes only top-row digit keys (48-57), keypad digits (96-105) and a few editing
-			// keys. Pasted text is not filtered, so btnOk_Click still parses and clamps.
-			if ( (((int)e.KeyCode < 48) || ((int)e.KeyCode > 57)) && (((int)e.KeyCode < 96) || ((int)e.KeyCode > 105)) && (e.KeyCode != Keys.Back) && (e.KeyCode != Keys.Return) && (e.KeyCode != Keys.Delete) && (e.KeyCode != Keys.Left) && (e.KeyCode != Keys.Right))
+			// Passes only top-row digit keys (D0-D9), keypad digits (NumPad0-NumPad9) and a few
+			// editing keys. Pasted text is not filtered, so btnOk_Click still parses and clamps.
+			if ( ((e.KeyCode < Keys.D0) || (e.KeyCode > Keys.D9)) && ((e.KeyCode < Keys.NumPad0) || (e.KeyCode > Keys.NumPad9)) && (e.KeyCode != Keys.Back) && (e.KeyCode != Keys.Return) && (e.KeyCode != Keys.Delete) && (e.KeyCode != Keys.Left) && (e.KeyCode != Keys.Right))
 			{
 				e.SuppressKeyPress=true;
 			}
@@ -243,7 +243,7 @@ namespace DCTiles
 
 		private void txtCellSize_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if ( (((int)e.KeyCode < 48) || ((int)e.KeyCode > 57)) && (((int)e.KeyCode < 96) || ((int)e.KeyCode > 105)) &&  (e.KeyCode != Keys.Back) && (e.KeyCode != Keys.Return) && (e.KeyCode != Keys.Delete) && (e.KeyCode != Keys.Left) && (e.KeyCode != Keys.Right))
+			if ( ((e.KeyCode < Keys.D0) || (e.KeyCode > Keys.D9)) && ((e.KeyCode < Keys.NumPad0) || (e.KeyCode > Keys.NumPad9)) &&  (e.KeyCode != Keys.Back) && (e.KeyCode != Keys.Return) && (e.KeyCode != Keys.Delete) && (e.KeyCode != Keys.Left) && (e.KeyCode != Keys.Right))
 			{
 				e.SuppressKeyPress=true;
 			}
