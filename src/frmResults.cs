@@ -116,7 +116,7 @@ namespace DCTiles
 			this.btnClose.Text = "&Close";
 			this.MPToolTip.SetToolTip(this.btnClose, "Click to close results.");
 			this.btnClose.UseVisualStyleBackColor = false;
-			this.btnClose.Click += new System.EventHandler(this.btnCancel_Click);
+			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// lblScore
 			// 
@@ -279,7 +279,7 @@ namespace DCTiles
 			}
 		}
 
-		private void btnCancel_Click(object sender, System.EventArgs e)
+		private void btnClose_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
