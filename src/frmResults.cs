@@ -24,7 +24,7 @@ namespace DCTiles
 		private System.Windows.Forms.Label lblCells;
 		private System.Windows.Forms.Label lblYourScore;
 		private System.Windows.Forms.Label lblMinusTime;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblMinusFails;
 		private System.Windows.Forms.Label cntCells;
 		private System.Windows.Forms.Label cntSecsElapsed;
 		private System.Windows.Forms.Label cntFailedMatches;
@@ -82,7 +82,7 @@ namespace DCTiles
 			this.lblCells = new System.Windows.Forms.Label();
 			this.lblYourScore = new System.Windows.Forms.Label();
 			this.lblMinusTime = new System.Windows.Forms.Label();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblMinusFails = new System.Windows.Forms.Label();
 			this.cntCells = new System.Windows.Forms.Label();
 			this.cntSecsElapsed = new System.Windows.Forms.Label();
 			this.cntFailedMatches = new System.Windows.Forms.Label();
@@ -170,15 +170,15 @@ namespace DCTiles
 			this.lblMinusTime.TabIndex = 18;
 			this.lblMinusTime.Text = "Minus Seconds Elapsed:";
 			// 
-			// label1
+			// lblMinusFails
 			// 
-			this.label1.AutoSize = true;
-			this.label1.ForeColor = System.Drawing.Color.PapayaWhip;
-			this.label1.Location = new System.Drawing.Point(44, 103);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(142, 13);
-			this.label1.TabIndex = 19;
-			this.label1.Text = "Minus Failed Matches (x 10):";
+			this.lblMinusFails.AutoSize = true;
+			this.lblMinusFails.ForeColor = System.Drawing.Color.PapayaWhip;
+			this.lblMinusFails.Location = new System.Drawing.Point(44, 103);
+			this.lblMinusFails.Name = "lblMinusFails";
+			this.lblMinusFails.Size = new System.Drawing.Size(142, 13);
+			this.lblMinusFails.TabIndex = 19;
+			this.lblMinusFails.Text = "Minus Failed Matches (x 10):";
 			// 
 			// cntCells
 			// 
@@ -234,7 +234,7 @@ namespace DCTiles
 			this.Controls.Add(this.cntFailedMatches);
 			this.Controls.Add(this.cntSecsElapsed);
 			this.Controls.Add(this.cntCells);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lblMinusFails);
 			this.Controls.Add(this.lblMinusTime);
 			this.Controls.Add(this.lblYourScore);
 			this.Controls.Add(this.lblCells);
