@@ -13,7 +13,7 @@ namespace DCTiles
 		public int matrixWidth;
 		public event EventHandler doStart;
 		private System.Windows.Forms.Label lblCellSize;
-		private System.Windows.Forms.Label lblNumTiles;
+		private System.Windows.Forms.Label lblMatrixWidth;
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Button btnOk;
 		internal System.Windows.Forms.TextBox txtCellSize;
@@ -59,7 +59,7 @@ namespace DCTiles
 		{
 			this.components = new System.ComponentModel.Container();
 			this.lblCellSize = new System.Windows.Forms.Label();
-			this.lblNumTiles = new System.Windows.Forms.Label();
+			this.lblMatrixWidth = new System.Windows.Forms.Label();
 			this.txtCellSize = new System.Windows.Forms.TextBox();
 			this.txtMatrixWidth = new System.Windows.Forms.TextBox();
 			this.btnCancel = new System.Windows.Forms.Button();
@@ -78,15 +78,15 @@ namespace DCTiles
 			this.lblCellSize.TabIndex = 0;
 			this.lblCellSize.Text = "Cell Size (25-100):";
 			// 
-			// lblNumTiles
+			// lblMatrixWidth
 			// 
-			this.lblNumTiles.AutoSize = true;
-			this.lblNumTiles.ForeColor = System.Drawing.Color.PapayaWhip;
-			this.lblNumTiles.Location = new System.Drawing.Point(56, 73);
-			this.lblNumTiles.Name = "lblNumTiles";
-			this.lblNumTiles.Size = new System.Drawing.Size(99, 13);
-			this.lblNumTiles.TabIndex = 1;
-			this.lblNumTiles.Text = "Matrix Width (4-16):";
+			this.lblMatrixWidth.AutoSize = true;
+			this.lblMatrixWidth.ForeColor = System.Drawing.Color.PapayaWhip;
+			this.lblMatrixWidth.Location = new System.Drawing.Point(56, 73);
+			this.lblMatrixWidth.Name = "lblMatrixWidth";
+			this.lblMatrixWidth.Size = new System.Drawing.Size(99, 13);
+			this.lblMatrixWidth.TabIndex = 1;
+			this.lblMatrixWidth.Text = "Matrix Width (4-16):";
 			// 
 			// txtCellSize
 			// 
@@ -161,7 +161,7 @@ namespace DCTiles
 			this.Controls.Add(this.btnCancel);
 			this.Controls.Add(this.txtMatrixWidth);
 			this.Controls.Add(this.txtCellSize);
-			this.Controls.Add(this.lblNumTiles);
+			this.Controls.Add(this.lblMatrixWidth);
 			this.Controls.Add(this.lblCellSize);
 			this.ForeColor = System.Drawing.Color.Black;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
